@@ -1,0 +1,10 @@
+/*
+ * Declares BaseContext, an ApplicationUtils subclass with no members of its own.
+ */
+using UnityEngine;
+
+using BrateRel.vt.root;
+
+public class BaseContext : ApplicationUtils {
+
+}

@@ -1,0 +1,23 @@
+/*
+ * Startup command whose Excute opens the title screen by running RootContext's title load command.
+ */
+using UnityEngine;
+
+using BrateRel.vt.root;
+
+public class RootStartCommand {
+    public RootStartCommand() { }
+
+    public void Excute() {
+    	InitLoad();
+    }
+
+    private void InitLoad() {
+    	LoadTitle();
+    }
+
+
+    private void LoadTitle() {
+		RootContext.Instance.titleLoadCommand.Excute();
+    }
+}
