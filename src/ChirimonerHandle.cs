@@ -120,7 +120,7 @@ public class ChirimonerHandle : MonoBehaviour
 		// total passes the roll. With weights 50, 30 and 20, a roll of 65 passes at 80 and picks
 		// the second entry. If no total passes, the default id stays.
 		int randomValue = UnityEngine.Random.Range (0, pSum);
-		float tempRan = 0f;
+		double tempRan = 0d;
 		for (int i = 0; i < SingletonScriptableObject<UserWorkingStateConst>.Instance.workingChirimonProbabilityList.Count; i++) {
 			tempRan += SingletonScriptableObject<UserWorkingStateConst>.Instance.workingChirimonProbabilityList [i].probability;
 			if (tempRan > randomValue) {

@@ -1,5 +1,6 @@
 /*
- * Startup command whose Excute opens the title screen by running RootContext's title load command.
+ * Startup command whose Excute loads the saved settings and then opens the title screen by running
+ * RootContext's title load command.
  */
 using UnityEngine;
 
@@ -13,6 +14,7 @@ public class RootStartCommand {
     }
 
     private void InitLoad() {
+    	new OtherService().GetUserOtherInfo();
     	LoadTitle();
     }
 

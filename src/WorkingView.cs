@@ -1601,9 +1601,9 @@ public class WorkingView : BaseView
         nextFactoryInfo = SingletonScriptableObject<UserFactoryConst>.Instance.GetNextLevelFactoryInfo();
         //工場最大数
         int iFacotoryMax = SingletonScriptableObject<Mst_FactoryConst>.Instance.GetMaxFactoryLebel();
-        // When the next factory's level equals the master maximum, a fixed message replaces the
-        // price and completion targets.
-        if (iFacotoryMax == nextFactoryInfo.factoryLevel)
+        // When no next factory is left, or its level equals the master maximum, a fixed message
+        // replaces the price and completion targets.
+        if (nextFactoryInfo == null || iFacotoryMax == nextFactoryInfo.factoryLevel)
         {
             //工場最大数にたどり着いたら
             stringLog = "没有标准";
