@@ -2,104 +2,55 @@
 // game's ES2Init registers. The plain values and the parts of a Sprite (Texture2D, Rect, Vector2,
 // float) are written and read for real; the engine types no job saves only exist, and refuse.
 using System;
+using System.IO;
 using UnityEngine;
 
-public sealed class ES2_bool : ES2Type
+// A value written and read straight through the binary stream.
+public abstract class ES2ValueType<T> : ES2Type
 {
-	public ES2_bool() : base(typeof(bool)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((bool)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadBoolean(); }
+	private readonly Action<BinaryWriter, T> write;
+	private readonly Func<BinaryReader, T> read;
+
+	protected ES2ValueType(Action<BinaryWriter, T> write, Func<BinaryReader, T> read) : base(typeof(T))
+	{
+		this.write = write;
+		this.read = read;
+	}
+
+	public override void Write(object data, ES2Writer writer) { write(writer.writer, (T)data); }
+	public override object Read(ES2Reader reader) { return read(reader.reader); }
 }
 
-public sealed class ES2_byte : ES2Type
+public sealed class ES2_bool : ES2ValueType<bool> { public ES2_bool() : base((w, v) => w.Write(v), r => r.ReadBoolean()) { } }
+public sealed class ES2_byte : ES2ValueType<byte> { public ES2_byte() : base((w, v) => w.Write(v), r => r.ReadByte()) { } }
+public sealed class ES2_sbyte : ES2ValueType<sbyte> { public ES2_sbyte() : base((w, v) => w.Write(v), r => r.ReadSByte()) { } }
+public sealed class ES2_char : ES2ValueType<char> { public ES2_char() : base((w, v) => w.Write(v), r => r.ReadChar()) { } }
+public sealed class ES2_decimal : ES2ValueType<decimal> { public ES2_decimal() : base((w, v) => w.Write(v), r => r.ReadDecimal()) { } }
+public sealed class ES2_double : ES2ValueType<double> { public ES2_double() : base((w, v) => w.Write(v), r => r.ReadDouble()) { } }
+public sealed class ES2_float : ES2ValueType<float> { public ES2_float() : base((w, v) => w.Write(v), r => r.ReadSingle()) { } }
+public sealed class ES2_int : ES2ValueType<int> { public ES2_int() : base((w, v) => w.Write(v), r => r.ReadInt32()) { } }
+public sealed class ES2_uint : ES2ValueType<uint> { public ES2_uint() : base((w, v) => w.Write(v), r => r.ReadUInt32()) { } }
+public sealed class ES2_long : ES2ValueType<long> { public ES2_long() : base((w, v) => w.Write(v), r => r.ReadInt64()) { } }
+public sealed class ES2_ulong : ES2ValueType<ulong> { public ES2_ulong() : base((w, v) => w.Write(v), r => r.ReadUInt64()) { } }
+public sealed class ES2_short : ES2ValueType<short> { public ES2_short() : base((w, v) => w.Write(v), r => r.ReadInt16()) { } }
+public sealed class ES2_ushort : ES2ValueType<ushort> { public ES2_ushort() : base((w, v) => w.Write(v), r => r.ReadUInt16()) { } }
+public sealed class ES2_string : ES2ValueType<string> { public ES2_string() : base((w, v) => w.Write(v), r => r.ReadString()) { } }
+
+public sealed class ES2_Vector2 : ES2ValueType<Vector2>
 {
-	public ES2_byte() : base(typeof(byte)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((byte)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadByte(); }
+	public ES2_Vector2() : base((w, v) => { w.Write(v.x); w.Write(v.y); }, r => new Vector2(r.ReadSingle(), r.ReadSingle())) { }
 }
 
-public sealed class ES2_sbyte : ES2Type
+public sealed class ES2_Rect : ES2ValueType<Rect>
 {
-	public ES2_sbyte() : base(typeof(sbyte)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((sbyte)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadSByte(); }
+	public ES2_Rect() : base((w, v) => { w.Write(v.x); w.Write(v.y); w.Write(v.width); w.Write(v.height); },
+		r => new Rect(r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle())) { }
 }
 
-public sealed class ES2_char : ES2Type
+// A texture is kept by its size; the stand-in engine's textures carry no pixels.
+public sealed class ES2_Texture2D : ES2ValueType<Texture2D>
 {
-	public ES2_char() : base(typeof(char)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((char)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadChar(); }
-}
-
-public sealed class ES2_decimal : ES2Type
-{
-	public ES2_decimal() : base(typeof(decimal)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((decimal)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadDecimal(); }
-}
-
-public sealed class ES2_double : ES2Type
-{
-	public ES2_double() : base(typeof(double)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((double)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadDouble(); }
-}
-
-public sealed class ES2_float : ES2Type
-{
-	public ES2_float() : base(typeof(float)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((float)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadSingle(); }
-}
-
-public sealed class ES2_int : ES2Type
-{
-	public ES2_int() : base(typeof(int)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((int)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadInt32(); }
-}
-
-public sealed class ES2_uint : ES2Type
-{
-	public ES2_uint() : base(typeof(uint)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((uint)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadUInt32(); }
-}
-
-public sealed class ES2_long : ES2Type
-{
-	public ES2_long() : base(typeof(long)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((long)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadInt64(); }
-}
-
-public sealed class ES2_ulong : ES2Type
-{
-	public ES2_ulong() : base(typeof(ulong)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((ulong)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadUInt64(); }
-}
-
-public sealed class ES2_short : ES2Type
-{
-	public ES2_short() : base(typeof(short)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((short)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadInt16(); }
-}
-
-public sealed class ES2_ushort : ES2Type
-{
-	public ES2_ushort() : base(typeof(ushort)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((ushort)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadUInt16(); }
-}
-
-public sealed class ES2_string : ES2Type
-{
-	public ES2_string() : base(typeof(string)) { }
-	public override void Write(object data, ES2Writer writer) { writer.writer.Write((string)data); }
-	public override object Read(ES2Reader reader) { return reader.reader.ReadString(); }
+	public ES2_Texture2D() : base((w, v) => { w.Write(v.width); w.Write(v.height); }, r => new Texture2D(r.ReadInt32(), r.ReadInt32())) { }
 }
 
 // Enums are kept as their underlying number.
@@ -108,48 +59,6 @@ public sealed class ES2_Enum : ES2Type
 	public ES2_Enum() : base(typeof(Enum)) { }
 	public override void Write(object data, ES2Writer writer) { writer.writer.Write(Convert.ToInt64(data)); }
 	public override object Read(ES2Reader reader) { return reader.reader.ReadInt64(); }
-}
-
-public sealed class ES2_Vector2 : ES2Type
-{
-	public ES2_Vector2() : base(typeof(Vector2)) { }
-	public override void Write(object data, ES2Writer writer)
-	{
-		Vector2 v = (Vector2)data;
-		writer.writer.Write(v.x);
-		writer.writer.Write(v.y);
-	}
-	public override object Read(ES2Reader reader) { return new Vector2(reader.reader.ReadSingle(), reader.reader.ReadSingle()); }
-}
-
-public sealed class ES2_Rect : ES2Type
-{
-	public ES2_Rect() : base(typeof(Rect)) { }
-	public override void Write(object data, ES2Writer writer)
-	{
-		Rect r = (Rect)data;
-		writer.writer.Write(r.x);
-		writer.writer.Write(r.y);
-		writer.writer.Write(r.width);
-		writer.writer.Write(r.height);
-	}
-	public override object Read(ES2Reader reader)
-	{
-		return new Rect(reader.reader.ReadSingle(), reader.reader.ReadSingle(), reader.reader.ReadSingle(), reader.reader.ReadSingle());
-	}
-}
-
-// A texture is kept by its size; the stand-in engine's textures carry no pixels.
-public sealed class ES2_Texture2D : ES2Type
-{
-	public ES2_Texture2D() : base(typeof(Texture2D)) { }
-	public override void Write(object data, ES2Writer writer)
-	{
-		Texture2D texture = (Texture2D)data;
-		writer.writer.Write(texture.width);
-		writer.writer.Write(texture.height);
-	}
-	public override object Read(ES2Reader reader) { return new Texture2D(reader.reader.ReadInt32(), reader.reader.ReadInt32()); }
 }
 
 // Registered by ES2Init, saved by no job: these only exist.
