@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0) => Get(key) is int ? (int)Get(key) : defaultValue;
 		public static float GetFloat(string key, float defaultValue = 0f) => Get(key) is float ? (float)Get(key) : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => Get(key) as string ?? defaultValue;
-		public static bool HasKey(string key) => Get(key) != null;
 
 		public static void DeleteKey(string key) => Change(() => values.Remove(key));
 		public static void DeleteAll() => Change(values.Clear);
@@ -98,14 +97,14 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
+	public enum ScreenOrientation { Portrait = 1 }
 
 	public static class Screen
 	{
 		public static ScreenOrientation orientation { get; set; }
 	}
 
-	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
+	public enum TouchScreenKeyboardType { Default = 0 }
 
 	public class TouchScreenKeyboard
 	{
@@ -196,7 +195,6 @@ namespace UnityEngine
 		}
 
 		public void PlayOneShot(AudioClip clip) => Hear(clip);
-		public void PlayOneShot(AudioClip clip, float volumeScale) => Hear(clip);
 		public void Stop() => isPlaying = false;
 
 		void Hear(AudioClip played)
@@ -219,7 +217,6 @@ namespace UnityEngine
 			since = Time.time;
 		}
 
-		public void Play(string stateName, int layer) => Play(stateName);
 		public void SetBool(string name, bool value) => bools[name] = value;
 		public bool GetBool(string name) => bools.ContainsKey(name) && bools[name];
 		public bool IsInTransition(int layerIndex) => false;

@@ -48,10 +48,8 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => (object)o != null && !o.destroyed;
 
 		public static Object Instantiate(Object original) => Engine.Instantiate(original);
-		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Instantiate(original);
 		public static void Destroy(Object obj) => Engine.Destroy(obj);
 		public static T FindObjectOfType<T>() where T : Object => (T)Engine.FindObjectOfType(typeof(T));
-		public static Object FindObjectOfType(Type type) => Engine.FindObjectOfType(type);
 
 		public static void DontDestroyOnLoad(Object target)
 		{
