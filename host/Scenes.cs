@@ -56,6 +56,8 @@ namespace Host
 			GameObject.Find("Working/UICanvas/Offset/Center/Machine/Conveyor/Belt1");
 			GameObject.Find("Working/UICanvas/Offset/Center/Machine/Conveyor/Belt2");
 			GameObject.Find("Working/UICanvas/Offset/Center/Machine/Conveyor").AddComponent<ConveyorHandle>();
+			// The supply row prefab holds its button hidden; InitDeliveryList shows it on owned runs only.
+			((GameObject)Resources.Load("Working/ChildShiireInfo")).transform.Find("Background/Content/Button").gameObject.SetActive(false);
 			GameObject.Find("Working/MenuCanvas").AddComponent<MenuButtonView>();
 			working.AddComponent<WorkingContext>();
 			working.AddComponent<WorkingView>();

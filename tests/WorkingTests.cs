@@ -36,6 +36,7 @@ namespace Tests
 			Assert.Equal("时间：00:20", TextAt(SiireList + "shiire_1/Background/Content/Info_2"));
 			Assert.Equal("?", TextAt(SiireList + "shiire_3/Background/Content/Title"));
 			Assert.Contains("not interactable", Printed("click " + SiireList + "shiire_2/Background/Content/Button"));
+			Assert.Contains("not shown", Printed("click " + SiireList + "shiire_3/Background/Content/Button"));
 
 			Do("click " + SiireList + "shiire_1/Background/Content/Button");
 			Assert.Equal("近海捕鱼", TextAt("Working/SiireCanvas/ConfirmOffset/Background/ContentPanel/Siire/Background/Content/Title"));
