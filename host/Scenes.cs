@@ -3,6 +3,7 @@
 // Everything else the scripts look up is made by the engine stand-in on demand.
 using UnityEngine;
 using UnityEngine.UI;
+using BrateRel.vt.root;
 
 namespace Host
 {
@@ -24,6 +25,8 @@ namespace Host
 			GameObject root = new GameObject("Root");
 			root.AddComponent<ES2Init>();
 			root.AddComponent<RootContext>();
+			// The loading overlay prefab carries the LoadingDialogUtils that keeps it across loads.
+			((GameObject)Resources.Load("Prefabs/LoadingWindow/LoadingContextView")).AddComponent<LoadingDialogUtils>();
 		}
 
 		static void BuildTitle()

@@ -1,8 +1,9 @@
 /*
  * Lets the helper cat catch creatures on its own while the view reports delivery. CatWorking takes
- * one creature, first tries a catch, then advances the cooldown. An attempt only happens within
- * 0.3 world units of the cat pointer and closes canGetChirimon until the countdown runs out. The
- * last creature tried is remembered so the cat never tries the same one twice in a row.
+ * one creature, first tries a catch, then advances the cooldown once a frame. An attempt only
+ * happens within 0.3 world units of the cat pointer and closes canGetChirimon until the countdown
+ * runs out. The last creature tried is remembered so the cat never tries the same one twice in a
+ * row.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,6 +21,10 @@ public class CatDirectorHandle
 	/// sets it back to true once its countdown reaches zero.
 	/// </summary>
 	private bool canGetChirimon = true;
+	/// <summary>
+	/// The frame the cooldown last counted down in; every creature calls CatWorking each frame.
+	/// </summary>
+	private int countdownFrame = -1;
 
 	public CatDirectorHandle (WorkingView _workingView)
 	{	
@@ -44,8 +49,9 @@ public class CatDirectorHandle
 	#region WorkingCountTime
 	private void CountdownWorkingTimeFactor ()
 	{
-		if (canGetChirimon)
+		if (canGetChirimon || countdownFrame == Time.frameCount)
 			return;
+		countdownFrame = Time.frameCount;
 		_catDirectorWorkingSpeed = DateTimeUtils.CountDownSecond (_catDirectorWorkingSpeed, 1f);
 		if (_catDirectorWorkingSpeed <= 0) {
 			_catDirectorWorkingSpeed = this.catDirectorWorkingSpeed;
@@ -62,6 +68,9 @@ public class CatDirectorHandle
 		if (!canGetChirimon)
 			return;
 		if (previewChirimonHandle == _chirimonerHandle)
+			return;
+		// A creature already caught (tapped or taken) has its button off.
+		if (!_chirimonerHandle.GetComponent<Button> ().interactable)
 			return;
 		GetChirimon (_chirimonerHandle);
 	}

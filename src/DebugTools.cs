@@ -283,8 +283,8 @@ public class DebugTools : MonoBehaviour {
 	/// </summary>
 	public void OnClickOpenIllustratedHandbook()
 	{
-		// Example: with 50 master entries and openPrecondition_2 = 30, the fill uses CeilToInt(0.3
-		// * 50) = 15 entries, the first 15 in master order. At factory level 10 the percentage is
+		// Example: with 50 master entries and openPrecondition_2 = 30, the fill uses CeilToInt(30 *
+		// 50 / 100) = 15 entries, the first 15 in master order. At factory level 10 the percentage is
 		// forced to 100, so all 50 are used. A percentage of 0 skips everything, and the
 		// confirmation stays hidden.
 		int allCnt = Mst_ChirimonConst.Instance.masterChirimonList.Count;
@@ -303,7 +303,7 @@ public class DebugTools : MonoBehaviour {
 		if (nextPreConditionPer != 0)
 		{
 			ComponentUtils.SetActiveTransform(fixTextTransform, false);
-			int nextPreCondition = Mathf.CeilToInt(nextPreConditionPer / 100f * allCnt);
+			int nextPreCondition = Mathf.CeilToInt(nextPreConditionPer * allCnt / 100f);
 
 			// The new list replaces the existing one entirely, so earlier entries and their
 			// amounts are lost. Each entry gets an amount of 1.

@@ -97,6 +97,7 @@ public class MenuButtonView : BaseView{
 		{
 			return;
 		}
+		SoundManager.Instance.PlayButtonSE();
 		RootContext.Instance.illustratedBookLoadCommand.Excute ();
 		++menuTapCnt;
 	}

@@ -194,6 +194,8 @@ public class ScrollRectSnap : UIBehaviour, IBeginDragHandler, IEndDragHandler, I
 		// Example: a 600 pixel item in 3000 pixel wide content gives a step of 0.2, which with 6
 		// items equals delta, or one item.
 		float itemsWidth  = (itemWidth / (scaleItems as RectTransform).sizeDelta.x);
+		if(snapCoroutine != null)
+			StopCoroutine(snapCoroutine);
 		snapCoroutine = StartCoroutine(SnapRect(-itemsWidth));
 	}
 
@@ -210,6 +212,8 @@ public class ScrollRectSnap : UIBehaviour, IBeginDragHandler, IEndDragHandler, I
 		selectedItem = Mathf.Clamp(selectedItem + 1, 0, scaleItems.childCount - 1);
 		CheckAllowButtonActive();
 		float itemsWidth  = (itemWidth / (scaleItems as RectTransform).sizeDelta.x);
+		if(snapCoroutine != null)
+			StopCoroutine(snapCoroutine);
 		snapCoroutine = StartCoroutine(SnapRect(itemsWidth));
 	}
 
@@ -309,9 +313,10 @@ public class ScrollRectSnap : UIBehaviour, IBeginDragHandler, IEndDragHandler, I
 		selectedItem = 0;
 		itemCount = 0;
 		ResetItemCount();
-		// Shifting the start back by the whole item count pushes the rounded index to zero or
-		// below, so selectedItem ends on the first item.
-		snapCoroutine = StartCoroutine(SnapRect(-itemCount));
+		// Shifting the start back by the current position puts it on zero, so the snap rests on
+		// the first item. As for a drag, snapping needs two or more items.
+		if(itemCount > 1)
+			snapCoroutine = StartCoroutine(SnapRect(-scrollRect.horizontalNormalizedPosition));
 		CheckAllowButtonActive();
 	}
 

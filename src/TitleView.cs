@@ -170,7 +170,6 @@ public class TitleView : BaseView
 
 	public void OnClickErrDialogButton () 
 	{
-		SoundManager.Instance.PlayButtonSE();
 		OnClickError() ;
 	}
 

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// Player's owned factories; entries are either copies or the shared master instances, depending on
-/// which Add method made them.
+/// Player's owned factories; entries are copies of master entries.
 /// </summary>
 public class UserFactoryConst : SingletonScriptableObject<UserFactoryConst>
 {
@@ -26,6 +25,7 @@ public class UserFactoryConst : SingletonScriptableObject<UserFactoryConst>
 	public int GetMaxMyFactoryLebel()
 	{
 		int maxLevel = myFactoryList.myFactoryList.Select(x => x.factoryLevel)
+													.DefaultIfEmpty()
 													.Max();
 
 		return maxLevel;
@@ -227,9 +227,9 @@ public class UserFactoryConst : SingletonScriptableObject<UserFactoryConst>
 			return false;
 		}
 
-		// May return a flagged entry with the same id if it comes first, since this lookup ignores
-		// factoryFlag.
-		FactoryModel factory = SingletonScriptableObject<Mst_FactoryConst>.Instance.GetFactoryModelByFactoryId(_factoryId);
+		// Adds a copy of the non-event entry found above, so later edits to the owned entry do not
+		// touch master data.
+		FactoryModel factory = new FactoryModel().Copy(factoryModel);
 
 
 		

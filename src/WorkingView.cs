@@ -1732,8 +1732,8 @@ public class WorkingView : BaseView
 
     public void OnClickResultMovie()
     {
-        // Sound is muted while the reward video plays. AD_OPENED in MovieRewardCallback unmutes
-        // both.
+        // Sound is muted while the reward video plays. AD_OPENED in MovieRewardCallback restores
+        // both from the saved settings.
         SoundMana.SetBgmMute(true);
         SoundMana.SetSeMute(true);
         amru.playMovieReward();
@@ -2473,8 +2473,8 @@ public class WorkingView : BaseView
             break;
 
         case AdfurikunMovieRewardUtility.ADF_MovieStatus.AD_OPENED:
-            SoundMana.SetBgmMute(false);
-            SoundMana.SetSeMute(false);
+            SetSoundOnOff(SoundType.BGM);
+            SetSoundOnOff(SoundType.SE);
             ComponentUtils.SetActiveTransform(movieConfirmCanvas, false);
             if (isMovieStatus == WorkingMovieType.Playing) {
                 SingletonScriptableObject<UserOtherConst>.Instance.SetRandomMovieShow(true);

@@ -50,6 +50,8 @@ namespace Tests
 		public void FactoryLevelsOpenOnMoneyAndBook()
 		{
 			UserFactoryConst factory = UserFactoryConst.Instance;
+			factory.CheckOpenEquipmentLevel();
+			Assert.Equal(1, State.recordModel.nextOpenEquipmentLevel);
 			Assert.False(factory.AddMyFactoryByLebel(0));
 			Assert.True(factory.AddMyFactoryByLebel(1));
 			Assert.False(factory.AddMyFactoryByLebel(1));

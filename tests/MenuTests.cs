@@ -41,11 +41,21 @@ namespace Tests
 		public void TutorialReopensFromOptionsAndCloses()
 		{
 			FinishTutorial();
-			Do("click " + Header + "OptionButton", "click " + Option + "Tutorial/Background/Button/On");
+			Do("click " + Header + "OptionButton", "click " + Option + "Tutorial/Background/Button/On", "wait 0.5");
 			Assert.True(Shown("Working/TutorialCanvas/Offset/ScrollPanel/ConfirmButton/Button"));
+			// Back on the first page.
+			ScrollRect scroll = At("Working/TutorialCanvas/Offset/ScrollPanel/ScrollPanel").GetComponent<ScrollRect>();
+			Assert.Equal(0f, scroll.horizontalNormalizedPosition);
 			Do("click Working/TutorialCanvas/Offset/ScrollPanel/ConfirmButton/Button", "wait 1");
 			Assert.False(Shown("Working/TutorialCanvas"));
 			Assert.Equal("Working", Application.loadedLevelName);
+
+			// A tutorial of one page opens on it.
+			Transform pages = At("Working/TutorialCanvas/Offset/ScrollPanel/ScrollPanel/Offset").transform;
+			Object.Destroy(pages.GetChild(2).gameObject);
+			Object.Destroy(pages.GetChild(1).gameObject);
+			Do("frames 1", "click " + Option + "Tutorial/Background/Button/On", "wait 0.5");
+			Assert.Equal(0f, scroll.horizontalNormalizedPosition);
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -87,9 +88,35 @@ namespace Tests
 		{
 			FinishTutorial();
 			StartRun(1);
-			Do("wait 19");
+			Transform cat = At("Working/UICanvas/Offset/Background/DirectorWorking/DirectorCat/Pointer").transform;
+			Vector3 home = cat.position;
+			CatDirectorHandle director = WorkingContext.Instance.workingView.catDirectorHandle;
+			FieldInfo canTry = typeof(CatDirectorHandle).GetField("canGetChirimon", BindingFlags.NonPublic | BindingFlags.Instance);
+			Transform belt = At(Chirimoners).transform;
+
+			// A fish the player tapped is not the cat's to try.
+			CatchOneFish();
+			cat.position = belt.GetChild(belt.childCount - 1).position;
+			Do("frames 1");
+			Assert.True((bool)canTry.GetValue(director));
+
+			// After a try the cat rests one second, however many fish are on the belt.
+			MoveCatAway();
+			Do("wait 2");
+			Assert.True(belt.childCount >= 3);
+			cat.position = belt.GetChild(belt.childCount - 1).position;
+			Do("frames 1");
+			Assert.False((bool)canTry.GetValue(director));
+			MoveCatAway();
+			Do("wait 0.5");
+			Assert.False((bool)canTry.GetValue(director));
+			Do("wait 0.6");
+			Assert.True((bool)canTry.GetValue(director));
+
+			cat.position = home;
+			Do("wait 15");
 			Assert.True(UserWorkingStateConst.Instance.recordModel.catGetChirionTotalAmount > 0);
-			Assert.Equal(0, UserWorkingStateConst.Instance.recordModel.humenGetChirimonTotalAmount);
+			Assert.Equal(1, UserWorkingStateConst.Instance.recordModel.humenGetChirimonTotalAmount);
 			Assert.True(UserIllustratedBookConst.Instance.GetChirimonAmout_ALL() > 0);
 		}
 

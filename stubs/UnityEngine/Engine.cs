@@ -821,6 +821,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime => Engine.deltaTime;
 		public static float time => (float)Engine.now;
+		public static int frameCount => Engine.frame;
 	}
 }
 

@@ -13,7 +13,7 @@ namespace BrateRel.vt.root
 		private static GameObject loadingDialog = null;
 
 		private void Awake(){
-			DontDestroyOnLoad(loadingDialog);
+			DontDestroyOnLoad(this.gameObject);
 		}
 
 		public void DestroyLoading(){
