@@ -1014,6 +1014,10 @@ public class WorkingView : BaseView
         //工場起動フラグ
         isGameStart = false;
 
+        // The share window and the running run's share flag are read back as on resume.
+        WorkingContext.Instance.workingService.GetShareStartTime();
+        WorkingContext.Instance.workingService.GetWorkingShareFlg();
+
         //２重ゲーム再開処置
         if (WorkingContext.Instance.workingService.IsShiireWorking())
         {
@@ -2197,10 +2201,11 @@ public class WorkingView : BaseView
         double _chirimonAmount = SingletonScriptableObject<Mst_ChirimonConst>.Instance.GetChirimonAmountCountupFactor(_chirimonId);
 
         WorkingContext.Instance.workingService.UpdateChirimonInfo(_chirimonId, _chirimonAmount * customChirimonAmountCountupFactor);
-        // Each capture also adds to the saved total right away and persists the record, so a crash
-        // keeps earnings made before it.
+        // Each capture also adds to the saved total and to the saved run money right away and
+        // persists the record, so a crash keeps earnings made before it; money itself only grows
+        // when the copy reaches the score.
         SingletonScriptableObject<UserWorkingStateConst>.Instance.AddTotalMoney(_chirimonScore * customChirimonScoreFactor);
-        SingletonScriptableObject<UserWorkingStateConst>.Instance.SetInThisGameMoney(money);
+        SingletonScriptableObject<UserWorkingStateConst>.Instance.SetInThisGameMoney(money + _chirimonScore * customChirimonScoreFactor);
         WorkingContext.Instance.workingService.SetRecordInfo();
     }
 
@@ -2456,7 +2461,7 @@ public class WorkingView : BaseView
         case AdfurikunMovieRewardUtility.ADF_MovieStatus.AD_FINISHED:
             if (isMovieStatus == WorkingMovieType.Playing) {
                 ComponentUtils.SetActiveTransform(randomMovieButton.transform, true);
-            } else if (isMovieStatus == WorkingMovieType.Result) {
+            } else if (isMovieStatus == WorkingMovieType.Result && !SingletonScriptableObject<UserOtherConst>.Instance.GetResultMovieShow()) {
                 ComponentUtils.SetActiveTransform(resultMoviePlayTextTransform, false);
                 ComponentUtils.SetActiveTransform(resultMoviePlayTransform, true);
             }

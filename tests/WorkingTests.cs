@@ -156,13 +156,22 @@ namespace Tests
 			TimeSpan left = new DateTime(UserWorkingStateConst.Instance.shareStartTime) - DateTime.UtcNow;
 			Assert.InRange(left.TotalSeconds, 170, 180);
 
+			// The bonus window outlasts a restart.
+			Restart();
+			ToWorking();
 			Do("click " + Header + "DeliveryButton");
 			Assert.Equal("shiire_1_up", At(SiireList + "shiire_1/Background/Image_On").GetComponent<Image>().sprite.name);
 			Do("click " + SiireList + "shiire_1/Background/Content/Button", "click Working/SiireCanvas/ConfirmOffset/Background/YesButton");
-			double score = CatchOneFish();
+			CatchOneFish();
+			// A restart in the middle of the run keeps the fish just caught and the bonus.
+			Restart();
+			ToWorking();
+			MoveCatAway();
+			double run = Money;
+			Assert.Equal("金钱：" + run + "元", TextAt(Header + "DeliveryCountdown/Background/Money"));
 			Do("wait 19.5");
-			Assert.Equal("出货价格：" + score * 2 + "元", TextAt(ResultInfo + "Info_2"));
-			Assert.Equal(score * 2, Money);
+			Assert.Equal("出货价格：" + run * 2 + "元", TextAt(ResultInfo + "Info_2"));
+			Assert.Equal(run * 2, Money);
 		}
 
 		[Fact]
@@ -177,6 +186,8 @@ namespace Tests
 			Assert.False(Shown("Working/MovieConfirmCanvas"));
 			Assert.Equal("出货价格：" + score * 2 + "元", TextAt(ResultInfo + "Info_2"));
 			Assert.Equal(score * 2, Money);
+			// The movie pays once: it is not offered again.
+			Assert.False(Shown(ResultInfo + "MovieReword/PlayMovie"));
 		}
 
 		[Fact]
