@@ -172,7 +172,7 @@ public class DebugTools : MonoBehaviour {
         // When no data is saved, the existing list is cleared instead of kept, and the method
         // returns false. On success, the whole model object is replaced, so any code that kept a
         // reference to the old model still sees the old data.
-        string jsonStr = EasySaveUtils.LoadData("IllustrateHandbookInfo?tag=json");
+        string jsonStr = EasySaveUtils.LoadData(EasySaveUtils.IllustrateHandbookInfo_Json);
         if (string.IsNullOrEmpty (jsonStr)) 
         {
             UserIllustratedBookConst.Instance.illustratedBookModel.illustratedBookList.Clear ();
@@ -189,7 +189,7 @@ public class DebugTools : MonoBehaviour {
 	/// <returns><c>true</c>, if record info was gotten, <c>false</c> otherwise.</returns>
     public bool GetRecordInfo() 
 	{
-        string jsonStr = EasySaveUtils.LoadData("RecordInfo?tag=record");
+        string jsonStr = EasySaveUtils.LoadData(EasySaveUtils.RecordInfo_Json);
 
 		if (string.IsNullOrEmpty (jsonStr))
         {
@@ -209,7 +209,7 @@ public class DebugTools : MonoBehaviour {
 	/// <returns><c>true</c>, if my factory info was gotten, <c>false</c> otherwise.</returns>
     public bool GetMyFactoryInfo()
     {
-        string jsonStr = EasySaveUtils.LoadData("FactoryInfo?tag=factory");
+        string jsonStr = EasySaveUtils.LoadData(EasySaveUtils.FactoryInfo_Json);
         if (string.IsNullOrEmpty (jsonStr)) 
 		{
 			// When no factory data is saved, the list is cleared, just as the book list is.
@@ -254,7 +254,7 @@ public class DebugTools : MonoBehaviour {
 			return;
 		}
 		string jsonStr = LitJson.JsonMapper.ToJson(UserIllustratedBookConst.Instance.illustratedBookModel);
-        EasySaveUtils.SaveData(jsonStr, "IllustrateHandbookInfo?tag=json");
+        EasySaveUtils.SaveData(jsonStr, EasySaveUtils.IllustrateHandbookInfo_Json);
     }
 
 	/// <summary>
@@ -264,7 +264,7 @@ public class DebugTools : MonoBehaviour {
     {
 		// The record is always saved, even when its values are the ones set by Reset.
 		string jsonStr = LitJson.JsonMapper.ToJson(UserWorkingStateConst.Instance.recordModel);
-        EasySaveUtils.SaveData(jsonStr, "RecordInfo?tag=record");
+        EasySaveUtils.SaveData(jsonStr, EasySaveUtils.RecordInfo_Json);
     }
 
 	/// <summary>

@@ -27,7 +27,7 @@ public class IllustratedBookService  {
     public bool GetIllustratedBookInfo()
     {
         // Returns null when the key does not exist.
-        string illustratedInfo = EasySaveUtils.LoadData("IllustrateHandbookInfo?tag=json");
+        string illustratedInfo = EasySaveUtils.LoadData(EasySaveUtils.IllustrateHandbookInfo_Json);
 
         // With no save the list is emptied and false is returned.
         if (string.IsNullOrEmpty(illustratedInfo))
@@ -54,7 +54,7 @@ public class IllustratedBookService  {
         }
         // 図鑑情報の設定（1階層Json）
         string illustratedInfo = JsonMapper.ToJson(SingletonScriptableObject<UserIllustratedBookConst>.Instance.illustratedBookModel);
-        EasySaveUtils.SaveData(illustratedInfo, "IllustrateHandbookInfo?tag=json");
+        EasySaveUtils.SaveData(illustratedInfo, EasySaveUtils.IllustrateHandbookInfo_Json);
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ public class WorkingService  {
     public bool GetShiireStateInfo()
     {
         // シンク情報の取得
-        string recordLog = EasySaveUtils.LoadData("ShiireInfo?tag=shiire");
+        string recordLog = EasySaveUtils.LoadData(EasySaveUtils.ShiireInfo_Json);
         // A missing key and an empty saved string are treated alike: the event state is reset in
         // memory and false is returned.
         if (string.IsNullOrEmpty(recordLog))
@@ -119,8 +119,7 @@ public class WorkingService  {
 	public void SetShiireStateInfo() {
         // シンク情報の設定（1階層Json）
         string shiireList = JsonMapper.ToJson(SingletonScriptableObject<UserWorkingStateConst>.Instance.workingShiireInfo);
-        // The key text matches EasySaveUtils.ShiireInfo_Json.
-        EasySaveUtils.SaveData(shiireList, "ShiireInfo?tag=shiire");
+        EasySaveUtils.SaveData(shiireList, EasySaveUtils.ShiireInfo_Json);
 	}
 
     /// <summary>
@@ -149,7 +148,7 @@ public class WorkingService  {
     /// </summary>
     public bool GetChirimonInWorkingInfo() {
         // ワーキング中の風車およびたまの情報の取得
-        string outContentsLog = EasySaveUtils.LoadData("ChirimonAmoutInWorking?tag=shiire");
+        string outContentsLog = EasySaveUtils.LoadData(EasySaveUtils.ChirimonAmoutInWorking_Json);
         // With no saved amounts the in-memory list is reset and false is returned.
         if (string.IsNullOrEmpty(outContentsLog)) {
             // 初回起動の場合
@@ -167,7 +166,7 @@ public class WorkingService  {
 	public void SetChirimonInWorkingInfo() {
         // ワーキング中の風車およびたまの情報の設定
         string getChirimonList = JsonMapper.ToJson(SingletonScriptableObject<UserWorkingStateConst>.Instance.getChirimonInWorkingInfo);
-        EasySaveUtils.SaveData(getChirimonList, "ChirimonAmoutInWorking?tag=shiire");
+        EasySaveUtils.SaveData(getChirimonList, EasySaveUtils.ChirimonAmoutInWorking_Json);
 	}
 
     /// <summary>
@@ -185,7 +184,7 @@ public class WorkingService  {
     /// </summary>
     public void GetWorkingPauseTime() {
         // アプリ停止時間の取得
-        SingletonScriptableObject<UserWorkingStateConst>.Instance.workingPauseTime = EasySaveUtils.LoadData<long>("AppQuitTime?tag=application");
+        SingletonScriptableObject<UserWorkingStateConst>.Instance.workingPauseTime = EasySaveUtils.LoadData<long>(EasySaveUtils.AppQuitTime);
     }
 
 	/// <summary>
@@ -195,7 +194,7 @@ public class WorkingService  {
         // Memory is updated before the save, so both hold the same value even when it is 0.
         SingletonScriptableObject<UserWorkingStateConst>.Instance.workingPauseTime = _appPauseTime;
         // アプリ停止時間の設定
-        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.workingPauseTime, "AppQuitTime?tag=application");
+        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.workingPauseTime, EasySaveUtils.AppQuitTime);
     }
 
     /// <summary>
@@ -213,7 +212,7 @@ public class WorkingService  {
     /// </summary>
     public void GetRemainderWorkingTime() {
         // A missing key loads default(long), which is 0, the same as a reset timer.
-        SingletonScriptableObject<UserWorkingStateConst>.Instance.remainderWorkingTime = EasySaveUtils.LoadData<long>("remainderWorkingTime?tag=shiire");
+        SingletonScriptableObject<UserWorkingStateConst>.Instance.remainderWorkingTime = EasySaveUtils.LoadData<long>(EasySaveUtils.RemainderWorkingTime);
     }
 
     /// <summary>
@@ -221,7 +220,7 @@ public class WorkingService  {
     /// </summary>
     public void SetRemainderWorkingTime(long _remainderWorkingTime) {
         SingletonScriptableObject<UserWorkingStateConst>.Instance.remainderWorkingTime = _remainderWorkingTime;
-        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.remainderWorkingTime, "remainderWorkingTime?tag=shiire");
+        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.remainderWorkingTime, EasySaveUtils.RemainderWorkingTime);
     }
 
     /// <summary>
@@ -239,7 +238,7 @@ public class WorkingService  {
     public void SetShareStartTime(long _shareStartTime) {
         // Compared with DateTime.UtcNow.Ticks in GetShareFlg, so it must be stored as UTC ticks.
         SingletonScriptableObject<UserWorkingStateConst>.Instance.shareStartTime = _shareStartTime;
-        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.shareStartTime, "ShareTime?tag=share");
+        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.shareStartTime, EasySaveUtils.ShareTime);
 
         // シェアUP判定処理
         this.GetShareFlg();
@@ -249,7 +248,7 @@ public class WorkingService  {
 	/// ワーキングシェア開始時刻の取得
 	/// </summary>
 	public void GetShareStartTime() {
-        SingletonScriptableObject<UserWorkingStateConst>.Instance.shareStartTime = EasySaveUtils.LoadData<long>("ShareTime?tag=share");
+        SingletonScriptableObject<UserWorkingStateConst>.Instance.shareStartTime = EasySaveUtils.LoadData<long>(EasySaveUtils.ShareTime);
         // シェアUP判定処理
         this.GetShareFlg();
 	}
@@ -277,14 +276,14 @@ public class WorkingService  {
         // This flag is saved separately from shareUpFlg, which is never saved and is worked out
         // again from the time.
         SingletonScriptableObject<UserWorkingStateConst>.Instance.workingShareUpFlg = _flg;
-        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.workingShareUpFlg, "WorkingShareUp?tag=share");
+        EasySaveUtils.SaveData(SingletonScriptableObject<UserWorkingStateConst>.Instance.workingShareUpFlg, EasySaveUtils.WorkingShareUp);
     }
 
     /// <summary>
     /// ワーキングシェアアップフラグを取得
     /// </summary>
     public void GetWorkingShareFlg() {
-        SingletonScriptableObject<UserWorkingStateConst>.Instance.workingShareUpFlg = EasySaveUtils.LoadData<bool>("WorkingShareUp?tag=share");
+        SingletonScriptableObject<UserWorkingStateConst>.Instance.workingShareUpFlg = EasySaveUtils.LoadData<bool>(EasySaveUtils.WorkingShareUp);
     }
 
 	///*****************************************************
@@ -324,7 +323,7 @@ public class WorkingService  {
     /// <returns>存在判定</returns>
     public bool GetMyShiireListInfo() {
         // マイシリーズ情報の取得
-        string outContentsLog = EasySaveUtils.LoadData("MyShiireListInfo?tag=shiire");
+        string outContentsLog = EasySaveUtils.LoadData(EasySaveUtils.MyShiireListInfo_Json);
         // A missing list also clears the in-memory list, so a previous session's events do not
         // stay in memory.
         if (string.IsNullOrEmpty(outContentsLog)) {
@@ -354,7 +353,7 @@ public class WorkingService  {
 
         // マイシリーズの設定
         string shiireSetList = JsonMapper.ToJson(SingletonScriptableObject<UserShiireInfoConst>.Instance.myShiireSetList);
-        EasySaveUtils.SaveData(shiireSetList, "MyShiireListInfo?tag=shiire");
+        EasySaveUtils.SaveData(shiireSetList, EasySaveUtils.MyShiireListInfo_Json);
     }
 
     /// <summary>
@@ -363,7 +362,7 @@ public class WorkingService  {
     /// <returns>存在判定</returns>
     public bool GetRecordInfo() {
         // 記録情報の取得
-        string gameLevelsInfo = EasySaveUtils.LoadData("RecordInfo?tag=record");
+        string gameLevelsInfo = EasySaveUtils.LoadData(EasySaveUtils.RecordInfo_Json);
         // Falls back to the record's own reset values when nothing is saved.
         if (string.IsNullOrEmpty(gameLevelsInfo)) {
             SingletonScriptableObject<UserWorkingStateConst>.Instance.recordModel.Reset();
@@ -383,7 +382,7 @@ public class WorkingService  {
     public void SetRecordInfo() {
         // 記録情報の設定
         string gameLevelsInfo = JsonMapper.ToJson(SingletonScriptableObject<UserWorkingStateConst>.Instance.recordModel);
-        EasySaveUtils.SaveData(gameLevelsInfo, "RecordInfo?tag=record");
+        EasySaveUtils.SaveData(gameLevelsInfo, EasySaveUtils.RecordInfo_Json);
     }
 
     /// <summary>
@@ -392,7 +391,7 @@ public class WorkingService  {
     /// <returns>存在判定</returns>
     public bool GetMyFactoryInfo() {
         // 工場情報の取得
-        string myFactoryInfo = EasySaveUtils.LoadData("FactoryInfo?tag=factory");
+        string myFactoryInfo = EasySaveUtils.LoadData(EasySaveUtils.FactoryInfo_Json);
         // Only the inner list is cleared; the outer model object is kept.
         if (string.IsNullOrEmpty(myFactoryInfo)) {
             SingletonScriptableObject<UserFactoryConst>.Instance.myFactoryList.myFactoryList.Clear();
@@ -411,7 +410,7 @@ public class WorkingService  {
     public void SetMyFactoryInfo() {
         // 工場情報の設定
         string myFactoryInfo = JsonMapper.ToJson(SingletonScriptableObject<UserFactoryConst>.Instance.myFactoryList);
-        EasySaveUtils.SaveData(myFactoryInfo, "FactoryInfo?tag=factory");
+        EasySaveUtils.SaveData(myFactoryInfo, EasySaveUtils.FactoryInfo_Json);
     }
 
     /// <summary>
