@@ -2531,95 +2531,95 @@ public class WorkingView : BaseView
                 timeNowAddMinute = timeNowAddMinute.AddSeconds((double)_workTimeOneTime);
                 if (FP != null)
                 {
-                    FP.ScheduleLocalNotification("挑选的工作已经完成咯！重播动画的话，金钱会增加哟！", timeNowAddMinute, "WorkingEnd");
+                    FP.ScheduleLocalNotification(LabelConst.WorkingEndPushString, timeNowAddMinute, LabelConst.WorkingEndPushLabel);
                 }
             }
 
             // 放置プレイ通知
             DateTime timeNoPlayAddDay_1 = timeNowAddMinute.AddDays(1);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫很伤心地看着这边。很在意耶。", timeNoPlayAddDay_1, "NoPlay1");
+                FP.ScheduleLocalNotification(LabelConst.NoPlayPushString_1, timeNoPlayAddDay_1, LabelConst.NoPlayPushLabel_1);
             }
 
             DateTime timeNoPlayAddDay_2 = timeNowAddMinute.AddDays(2);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫好像很伤心地看着这边。要打开app吗？", timeNoPlayAddDay_2, "NoPlay2");
+                FP.ScheduleLocalNotification(LabelConst.NoPlayPushString_2, timeNoPlayAddDay_2, LabelConst.NoPlayPushLabel_2);
             }
 
             DateTime timeNoPlayAddDay_3 = timeNowAddMinute.AddDays(3);
             if (FP != null) {
-                FP.ScheduleLocalNotification("厂长很伤心地看着这边。不对，没看这边。", timeNoPlayAddDay_3, "NoPlay3");
+                FP.ScheduleLocalNotification(LabelConst.NoPlayPushString_3, timeNoPlayAddDay_3, LabelConst.NoPlayPushLabel_3);
             }
 
             DateTime timeNoPlayAddDay_5 = timeNowAddMinute.AddDays(5);
             if (FP != null) {
-                FP.ScheduleLocalNotification("现在打开的话，小猫会很高兴。虽是这样那还有什么呢", timeNoPlayAddDay_5, "NoPlay4");
+                FP.ScheduleLocalNotification(LabelConst.NoPlayPushString_4, timeNoPlayAddDay_5, LabelConst.NoPlayPushLabel_4);
             }
 
             DateTime timeNoPlayAddDay_10 = timeNowAddMinute.AddDays(10);
             if (FP != null) {
-                FP.ScheduleLocalNotification("这已经是厂长收入和立场的最底线了！", timeNoPlayAddDay_10, "NoPlay5");
+                FP.ScheduleLocalNotification(LabelConst.NoPlayPushString_5, timeNoPlayAddDay_10, LabelConst.NoPlayPushLabel_5);
             }
 
             // Twelve weekly reminders follow day 10, at days 17, 24 and onward up to day 94.
             DateTime wTimeNoPlayAddDay_1 = timeNoPlayAddDay_10.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_1, "NoPlayWeek1");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_1, LabelConst.NoPlayPushLabel_Week_1);
             }
 
             DateTime wTimeNoPlayAddDay_2 = wTimeNoPlayAddDay_1.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_2, "NoPlayWeek2");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_2, LabelConst.NoPlayPushLabel_Week_2);
             }
 
-            DateTime wtimeNoPlayAddDay_3 = wTimeNoPlayAddDay_2.AddDays(7);
+            DateTime wTimeNoPlayAddDay_3 = wTimeNoPlayAddDay_2.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wtimeNoPlayAddDay_3, "NoPlayWeek3");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_3, LabelConst.NoPlayPushLabel_Week_3);
             }
 
-            DateTime wTimeNoPlayAddDay_4 = wtimeNoPlayAddDay_3.AddDays(7);
+            DateTime wTimeNoPlayAddDay_4 = wTimeNoPlayAddDay_3.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_4, "NoPlayWeek4");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_4, LabelConst.NoPlayPushLabel_Week_4);
             }
 
             DateTime wTimeNoPlayAddDay_5 = wTimeNoPlayAddDay_4.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_5, "NoPlayWeek5");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_5, LabelConst.NoPlayPushLabel_Week_5);
             }
 
             DateTime wTimeNoPlayAddDay_6 = wTimeNoPlayAddDay_5.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_6, "NoPlayWeek6");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_6, LabelConst.NoPlayPushLabel_Week_6);
             }
 
             DateTime wTimeNoPlayAddDay_7 = wTimeNoPlayAddDay_6.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_7, "NoPlayWeek7");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_7, LabelConst.NoPlayPushLabel_Week_7);
             }
 
             DateTime wTimeNoPlayAddDay_8 = wTimeNoPlayAddDay_7.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_8, "NoPlayWeek8");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_8, LabelConst.NoPlayPushLabel_Week_8);
             }
 
             DateTime wTimeNoPlayAddDay_9 = wTimeNoPlayAddDay_8.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_9, "NoPlayWeek9");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_9, LabelConst.NoPlayPushLabel_Week_9);
             }
 
             DateTime wTimeNoPlayAddDay_10 = wTimeNoPlayAddDay_9.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_10, "NoPlayWeek10");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_10, LabelConst.NoPlayPushLabel_Week_10);
             }
 
             DateTime wTimeNoPlayAddDay_11 = wTimeNoPlayAddDay_10.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_11, "NoPlayWeek11");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_11, LabelConst.NoPlayPushLabel_Week_11);
             }
 
             DateTime wTimeNoPlayAddDay_12 = wTimeNoPlayAddDay_11.AddDays(7);
             if (FP != null) {
-                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_12, "NoPlayWeek12");
+                FP.ScheduleLocalNotification("小猫饿着肚子在等着你。这是多么聪明的小技俩啊。", wTimeNoPlayAddDay_12, LabelConst.NoPlayPushLabel_Week_12);
             }
         }
     }
@@ -2635,28 +2635,28 @@ public class WorkingView : BaseView
 
         if (FP != null)
         {
-            FP.CancelLocalNotification("WorkingEnd");
+            FP.CancelLocalNotification(LabelConst.WorkingEndPushLabel);
 
             //放置プレイ通知
-            FP.CancelLocalNotification("NoPlay1");
-            FP.CancelLocalNotification("NoPlay2");
-            FP.CancelLocalNotification("NoPlay3");
-            FP.CancelLocalNotification("NoPlay4");
-            FP.CancelLocalNotification("NoPlay5");
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_1);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_2);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_3);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_4);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_5);
 
             //メッセージ指示
-            FP.CancelLocalNotification("NoPlayWeek1");
-            FP.CancelLocalNotification("NoPlayWeek2");
-            FP.CancelLocalNotification("NoPlayWeek3");
-            FP.CancelLocalNotification("NoPlayWeek4");
-            FP.CancelLocalNotification("NoPlayWeek5");
-            FP.CancelLocalNotification("NoPlayWeek6");
-            FP.CancelLocalNotification("NoPlayWeek7");
-            FP.CancelLocalNotification("NoPlayWeek8");
-            FP.CancelLocalNotification("NoPlayWeek9");
-            FP.CancelLocalNotification("NoPlayWeek10");
-            FP.CancelLocalNotification("NoPlayWeek11");
-            FP.CancelLocalNotification("NoPlayWeek12");
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_1);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_2);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_3);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_4);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_5);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_6);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_7);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_8);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_9);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_10);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_11);
+            FP.CancelLocalNotification(LabelConst.NoPlayPushLabel_Week_12);
         }
     }
 
