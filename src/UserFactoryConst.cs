@@ -156,7 +156,6 @@ public class UserFactoryConst : SingletonScriptableObject<UserFactoryConst>
 		//もし、areaが0だったり、存在しなかったり。
 		FactoryModel factoryModel = SingletonScriptableObject<Mst_FactoryConst>.Instance.masterFactoryList
 			.Where(x => x.factoryLevel == _level && x.factoryFlag == 0)
-			.Cast<FactoryModel>()
 			.FirstOrDefault();
 
 
@@ -188,7 +187,6 @@ public class UserFactoryConst : SingletonScriptableObject<UserFactoryConst>
 		}
 		
 		FactoryModel myFactoryModel = myFactoryList.myFactoryList.Where(x => x.factoryId == _factoryId)
-												.Cast<FactoryModel>()
 												.FirstOrDefault();
 		return myFactoryModel;
 	}
@@ -219,7 +217,6 @@ public class UserFactoryConst : SingletonScriptableObject<UserFactoryConst>
 		//もし、areaが0だったり、存在しなかったり。
 		FactoryModel factoryModel = SingletonScriptableObject<Mst_FactoryConst>.Instance.masterFactoryList
 			.Where(x => x.factoryId == _factoryId && x.factoryFlag == 0)
-			.Cast<FactoryModel>()
 			.FirstOrDefault();
 
 		if(factoryModel == null)

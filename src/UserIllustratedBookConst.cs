@@ -30,7 +30,6 @@ public class UserIllustratedBookConst : SingletonScriptableObject<UserIllustrate
 			//あるかどうか調べる
 			ChirimonIllustratedBookInfo illustratedBookInfo = illustratedBookModel.illustratedBookList
 				.Where(x => x.chirimonId == _chirimonId)
-				.Cast<ChirimonIllustratedBookInfo>()
 				.FirstOrDefault();
 
 			//ない場合は、新しいディフォルトデータを入れる
@@ -83,7 +82,6 @@ public class UserIllustratedBookConst : SingletonScriptableObject<UserIllustrate
 	{
 		ChirimonIllustratedBookInfo illustratedBookInfo = illustratedBookModel.illustratedBookList
 																	.Where(x => x.chirimonId == _chirimonId)
-																	.Cast<ChirimonIllustratedBookInfo>()
 																	.FirstOrDefault();
 		return illustratedBookInfo;
 	}

@@ -17,7 +17,7 @@ public class UserRecordStoryInfoConst : SingletonScriptableObject<UserRecordStor
         }
 
         // Returns null when no story matches.
-        var storySetInfo = myRecordStorySetList.recordStorySetList.Where(x => x.recordStoryInfo.story_id == _storyId).Cast<RecordStorySetModel>().FirstOrDefault();
+        var storySetInfo = myRecordStorySetList.recordStorySetList.Where(x => x.recordStoryInfo.story_id == _storyId).FirstOrDefault();
         return storySetInfo;
     }
 
@@ -32,7 +32,7 @@ public class UserRecordStoryInfoConst : SingletonScriptableObject<UserRecordStor
             // 既にストーリーが追加済み
             return false;
         }
-        RecordStoryInfoModel recordStoryInfoModel = SingletonScriptableObject<Mst_RecordStoryConst>.Instance.masterRecordStoryList.Where(x => x.story_id == strStoryId).Cast<RecordStoryInfoModel>().FirstOrDefault();
+        RecordStoryInfoModel recordStoryInfoModel = SingletonScriptableObject<Mst_RecordStoryConst>.Instance.masterRecordStoryList.Where(x => x.story_id == strStoryId).FirstOrDefault();
         // Returns false for an id that is not in the master data.
         if (recordStoryInfoModel == null) {
             return false;

@@ -69,7 +69,6 @@ public class UserWorkingStateConst : SingletonScriptableObject<UserWorkingStateC
 			//あるかどうか調べる
 			ChirimonIllustratedBookInfo illustratedBookInfo = getChirimonInWorkingInfo.workingChirimonAmountList
 				.Where(x => x.chirimonId == _chirimonId)
-				.Cast<ChirimonIllustratedBookInfo>()
 				.FirstOrDefault();
 			
 			//ない場合は、新しいディフォルトデータを入れる
@@ -126,7 +125,6 @@ public class UserWorkingStateConst : SingletonScriptableObject<UserWorkingStateC
 		
 		workingShiireInfo.shiireInfo = shiireInfoModel.Copy(SingletonScriptableObject<Mst_ShiireConst>.Instance.masterShiireList
 		                                                    .Where(x => x.shiireId == _shiireId && x.shiireFlag == 0)
-		                                                    .Cast<ShiireInfoModel>()
 		                                                    .FirstOrDefault());
 		List<ChirimonPickupProbabilityModel> chirimonProbabilityList = 
 			new List<ChirimonPickupProbabilityModel>(SingletonScriptableObject<Mst_ShiireConst>.Instance.masterChirimonProbabilityList.Where(x => x.shiireId == _shiireId).ToList());
@@ -181,7 +179,7 @@ public class UserWorkingStateConst : SingletonScriptableObject<UserWorkingStateC
 		//プニプニ君に10000％になるようにしているから入ってくることはないけどやっておく
 		double counter = workingChirimonProbabilityList.Select(x => x.probability).Sum();
 
-		if(counter == (double)0)
+		if(counter == 0)
 		{
 			return 10000;
 		}

@@ -1939,7 +1939,7 @@ public class WorkingView : BaseView
     /// </summary>
     private void InitBGMButton()
     {
-        Boolean _soundBgm = Convert.ToBoolean(SingletonScriptableObject<UserOtherConst>.Instance.GetSoundBgm(1));
+        Boolean _soundBgm = SingletonScriptableObject<UserOtherConst>.Instance.GetSoundBgm(1);
 
         if (_soundBgm)
         {
@@ -1990,7 +1990,7 @@ public class WorkingView : BaseView
     /// </summary>
     private void InitSEButton()
     {
-        Boolean _soundSe = Convert.ToBoolean(SingletonScriptableObject<UserOtherConst>.Instance.GetSoundSe(1));
+        Boolean _soundSe = SingletonScriptableObject<UserOtherConst>.Instance.GetSoundSe(1);
 
         if (_soundSe)
         {
@@ -2045,7 +2045,7 @@ public class WorkingView : BaseView
         switch (sType)
         {
         case SoundType.BGM: //音源の種類がBGMのとき
-            Boolean _soundBgm = Convert.ToBoolean(SingletonScriptableObject<UserOtherConst>.Instance.GetSoundBgm(1));
+            Boolean _soundBgm = SingletonScriptableObject<UserOtherConst>.Instance.GetSoundBgm(1);
 
             if (_soundBgm) {
                 SingletonScriptableObject<UserOtherConst>.Instance.SetSoundBgm(true);
@@ -2063,7 +2063,7 @@ public class WorkingView : BaseView
             break;
 
         case SoundType.SE: //音源の種類がSEのとき
-            Boolean _soundSe = Convert.ToBoolean(SingletonScriptableObject<UserOtherConst>.Instance.GetSoundSe(1));
+            Boolean _soundSe = SingletonScriptableObject<UserOtherConst>.Instance.GetSoundSe(1);
 
             if (_soundSe) {
                 SingletonScriptableObject<UserOtherConst>.Instance.SetSoundSe(true);
@@ -2106,12 +2106,12 @@ public class WorkingView : BaseView
             switch (sType)
             {
             case SoundType.BGM: //音源の種類がBGMのとき
-                Boolean _soundBgm = Convert.ToBoolean(SingletonScriptableObject<UserOtherConst>.Instance.GetSoundBgm(1));
+                Boolean _soundBgm = SingletonScriptableObject<UserOtherConst>.Instance.GetSoundBgm(1);
                 // A stored value of false mutes the channel, and true unmutes it.
                 SoundMana.SetBgmMute(!_soundBgm);
                 break;
             case SoundType.SE: //音源の種類がSEのとき
-                Boolean _soundSe = Convert.ToBoolean(SingletonScriptableObject<UserOtherConst>.Instance.GetSoundSe(1));
+                Boolean _soundSe = SingletonScriptableObject<UserOtherConst>.Instance.GetSoundSe(1);
                 SoundMana.SetSeMute(!_soundSe);
                 break;
             }
@@ -2528,7 +2528,7 @@ public class WorkingView : BaseView
             // 仕入れ作業ローカルPush
             if (_workTimeOneTime > 0)
             {
-                timeNowAddMinute = timeNowAddMinute.AddSeconds((double)_workTimeOneTime);
+                timeNowAddMinute = timeNowAddMinute.AddSeconds(_workTimeOneTime);
                 if (FP != null)
                 {
                     FP.ScheduleLocalNotification(LabelConst.WorkingEndPushString, timeNowAddMinute, LabelConst.WorkingEndPushLabel);
