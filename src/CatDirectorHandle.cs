@@ -77,9 +77,9 @@ public class CatDirectorHandle
 
 	private void GetChirimon (ChirimonerHandle _chirimonerHandle)
 	{
-		Vector2 vec2 = new Vector2 (workingView.catDirectorPointer.position.x, workingView.catDirectorPointer.position.y);
-		Vector2 vec3 = new Vector2 (_chirimonerHandle.transform.position.x, _chirimonerHandle.transform.position.y);
-		if(Vector2.Distance(vec2,vec3) < 0.3f)
+		Vector2 pointerPosition = new Vector2 (workingView.catDirectorPointer.position.x, workingView.catDirectorPointer.position.y);
+		Vector2 chirimonPosition = new Vector2 (_chirimonerHandle.transform.position.x, _chirimonerHandle.transform.position.y);
+		if(Vector2.Distance(pointerPosition,chirimonPosition) < 0.3f)
 		{
 			// Range(0, 100) yields 0 to 99. Values 0–50 (51 of them) do nothing, 51–60 (10 of
 			// them) play the eating animation, and 61–99 (39 of them) catch the creature. All

@@ -89,9 +89,9 @@ public class ChirimonerHandle : MonoBehaviour
 
 	private bool CanGetChirimon ()
 	{
-		Vector2 vec2 = new Vector2 (this.transform.position.x, this.transform.position.y);
-		Vector2 vec3 = new Vector2 (humenDirectorPointer.x, humenDirectorPointer.y);
-		if (Vector2.Distance(vec2,vec3) < 0.6f) {
+		Vector2 chirimonPosition = new Vector2 (this.transform.position.x, this.transform.position.y);
+		Vector2 pointerPosition = new Vector2 (humenDirectorPointer.x, humenDirectorPointer.y);
+		if (Vector2.Distance(chirimonPosition,pointerPosition) < 0.6f) {
 			return true;
 		}
 		return false;
@@ -120,10 +120,10 @@ public class ChirimonerHandle : MonoBehaviour
 		// total passes the roll. With weights 50, 30 and 20, a roll of 65 passes at 80 and picks
 		// the second entry. If no total passes, the default id stays.
 		int randomValue = UnityEngine.Random.Range (0, pSum);
-		double tempRan = 0d;
+		double cumulativeProbability = 0d;
 		for (int i = 0; i < SingletonScriptableObject<UserWorkingStateConst>.Instance.workingChirimonProbabilityList.Count; i++) {
-			tempRan += SingletonScriptableObject<UserWorkingStateConst>.Instance.workingChirimonProbabilityList [i].probability;
-			if (tempRan > randomValue) {
+			cumulativeProbability += SingletonScriptableObject<UserWorkingStateConst>.Instance.workingChirimonProbabilityList [i].probability;
+			if (cumulativeProbability > randomValue) {
 				chirimonId = SingletonScriptableObject<UserWorkingStateConst>.Instance.workingChirimonProbabilityList [i].chirimonId;
 				break;
 			}

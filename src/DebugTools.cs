@@ -307,22 +307,22 @@ public class DebugTools : MonoBehaviour {
 
 			// The new list replaces the existing one entirely, so earlier entries and their
 			// amounts are lost. Each entry gets an amount of 1.
-			ChirimonIllustratedBookModel temp = new ChirimonIllustratedBookModel();
+			ChirimonIllustratedBookModel filledBook = new ChirimonIllustratedBookModel();
 			for (int i = 0; i < nextPreCondition; i++)
 			{
 				ChirimonIllustratedBookInfo illustratedBook = new ChirimonIllustratedBookInfo();
 				illustratedBook.chirimonId = Mst_ChirimonConst.Instance.masterChirimonList[i].chirimonId;
 				illustratedBook.chirimonAmount = 1;
 				illustratedBook.chirimonType = Mst_ChirimonConst.Instance.masterChirimonList[i].chirimonType;
-				temp.illustratedBookList.Add(illustratedBook);
+				filledBook.illustratedBookList.Add(illustratedBook);
 			}
-			UserIllustratedBookConst.Instance.illustratedBookModel.illustratedBookList = temp.illustratedBookList;
+			UserIllustratedBookConst.Instance.illustratedBookModel.illustratedBookList = filledBook.illustratedBookList;
 
 			// The filled book is saved through IllustratedBookService and then read back through
 			// GetIllustratedBookInfo. The singleton then holds the model deserialized from
 			// storage.
-			IllustratedBookService ib = new IllustratedBookService();
-			ib.SetIllustratedBookInfo();
+			IllustratedBookService illustratedBookService = new IllustratedBookService();
+			illustratedBookService.SetIllustratedBookInfo();
 
 			GetIllustratedBookInfo();
 			ComponentUtils.SetActiveTransform(fixTextTransform, true);

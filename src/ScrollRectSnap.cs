@@ -143,20 +143,20 @@ public class ScrollRectSnap : UIBehaviour, IBeginDragHandler, IEndDragHandler, I
 		float delta 	  = 1.0f / (itemCount - 1);
 		// Example: 5 items give a delta of 0.25; a position of 0.6 divides to 2.4 and rounds to 2,
 		// so endNormal is 0.5, reached in |0.5 - 0.6| / 1.5, about 0.067 seconds.
-		int dif		  = Mathf.RoundToInt(startNormal / delta);
-		float endNormal   = delta * dif;
+		int nearestItem   = Mathf.RoundToInt(startNormal / delta);
+		float endNormal   = delta * nearestItem;
 		float duration    = Mathf.Abs((endNormal - startNormal) / speed);
 		float timer       = 0.0f;
 
 		Transform points  = scrollRect.transform.FindChild("Offset");
 		// After an offset start the rounded index can fall outside the item range, so it is
 		// clamped to the first or last child before being stored.
-		if(dif < 0)
+		if(nearestItem < 0)
 			selectedItem = 0;
-		else if(dif > points.childCount - 1)
+		else if(nearestItem > points.childCount - 1)
 			selectedItem = points.childCount - 1;
 		else
-			selectedItem = dif;
+			selectedItem = nearestItem;
 
 		while (timer < 1.0f)
 		{

@@ -118,8 +118,7 @@ public class UserInfoConst : SingletonScriptableObject<UserInfoConst>
     /// ファクトリーID取得
     /// </summary>
     /// <returns></returns>
-    public string SetFactoryId() {
-        // This getter is named SetFactoryId but only returns the stored value.
+    public string GetFactoryId() {
         return this.UserInfo.factory_id;
     }
 

@@ -212,10 +212,10 @@ public class UserOtherConst : SingletonScriptableObject<UserOtherConst>
     }
 
     //  ストーリー表示状態
-    public void SetShowStory(bool term)
+    public void SetShowStory(bool isShow)
     {
         // Saved as 1 for shown and 0 for not shown.
-        this.UserOtherInfo.ShowStory = term ? 1 : 0;
+        this.UserOtherInfo.ShowStory = isShow ? 1 : 0;
     }
 
     public int GetShowStory()
