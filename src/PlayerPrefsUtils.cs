@@ -27,8 +27,7 @@ public class PlayerPrefsUtils : MonoBehaviour {
 	public static int GetIntFromPlayerPrefs(string key, int defaultValue)
 	{
 		// Returns defaultValue when the key has never been saved or was deleted.
-		int result = PlayerPrefs.GetInt (key, defaultValue);
-		return result;
+		return PlayerPrefs.GetInt (key, defaultValue);
 	}
 
 	//PlayerPrefsデータ保存処理
@@ -40,8 +39,7 @@ public class PlayerPrefsUtils : MonoBehaviour {
 	//PlayerPrefsデータ取得処理
 	public static float GetFloatFromPlayerPrefs(string key, float defaultValue)
 	{	
-		float result = PlayerPrefs.GetFloat (key, defaultValue);
-		return result;
+		return PlayerPrefs.GetFloat (key, defaultValue);
 	}
 	
 	//PlayerPrefsデータ保存処理
@@ -53,8 +51,7 @@ public class PlayerPrefsUtils : MonoBehaviour {
 	//PlayerPrefsデータ取得処理
 	public static string GetStringFromPlayerPrefs(string key, string defaultValue)
 	{
-		string result = PlayerPrefs.GetString (key, defaultValue);
-		return result;
+		return PlayerPrefs.GetString (key, defaultValue);
 	}
 
 	//PlayerPrefsデータ削除処理
